@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace CashRegister
+{
+    public partial class App : Application
+    {
+    }
+}
