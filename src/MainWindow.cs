@@ -1,15 +1,28 @@
 using System;
+using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace CashRegister
 {
     public partial class MainWindow : System.Windows.Window
     {
+        private ObservableCollection<SaleItem> currentSale = new ObservableCollection<SaleItem>();
+
         /// <summary>
         /// MainWindow Constructor
         /// </summary>
         public MainWindow()
         {
             InitializeComponent();
+            dgSales.ItemsSource = currentSale;
+        }
+
+        /// <summary>
+        /// Shows the sum of the current sale's prices in txtTotal
+        /// </summary>
+        private void UpdateTotal()
+        {
+            txtTotal.Text = currentSale.Sum(item => item.Price).ToString();
         }
 
         /// <summary>
@@ -122,6 +135,8 @@ namespace CashRegister
             if (!String.IsNullOrEmpty(txtItemInput.Text))
             {
                 decimal test = Convert.ToDecimal(txtItemInput.Text.ToString());
+                currentSale.Add(new SaleItem { Price = test });
+                UpdateTotal();
             }
 
             txtItemInput.Text = "";
@@ -134,16 +149,28 @@ namespace CashRegister
 
         private void btnCompleteSale_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            txtStatus.Text = "Sale completed: " + txtTotal.Text;
+            currentSale.Clear();
+            UpdateTotal();
         }
 
+        /// <summary>
+        /// Button Remove Item Clicked
+        /// </summary>
         private void btnRemoveItem_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-
+            currentSale.Remove(dgSales.SelectedItem as SaleItem);
+            UpdateTotal();
         }
 
+        /// <summary>
+        /// Button Cancel Sale Clicked
+        /// </summary>
         private void btnCancelSale_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-
+            currentSale.Clear();
+            UpdateTotal();
+            txtStatus.Text = "Sale cancelled";
         }
     }
 }

@@ -1,0 +1,7 @@
+namespace CashRegister
+{
+    public class SaleItem
+    {
+        public decimal Price { get; set; }
+    }
+}
