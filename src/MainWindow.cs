@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 
 namespace CashRegister
@@ -134,9 +135,15 @@ namespace CashRegister
         {
             if (!String.IsNullOrEmpty(txtItemInput.Text))
             {
-                decimal test = Convert.ToDecimal(txtItemInput.Text.ToString());
-                currentSale.Add(new SaleItem { Price = test });
-                UpdateTotal();
+                if (Decimal.TryParse(txtItemInput.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal test))
+                {
+                    currentSale.Add(new SaleItem { Price = test });
+                    UpdateTotal();
+                }
+                else
+                {
+                    txtStatus.Text = "Invalid price: " + txtItemInput.Text;
+                }
             }
 
             txtItemInput.Text = "";
