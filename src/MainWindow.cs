@@ -135,9 +135,9 @@ namespace CashRegister
         {
             if (!String.IsNullOrEmpty(txtItemInput.Text))
             {
-                if (Decimal.TryParse(txtItemInput.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal test))
+                if (Decimal.TryParse(txtItemInput.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal price))
                 {
-                    currentSale.Add(new SaleItem { Price = test });
+                    currentSale.Add(new SaleItem { Price = price });
                     UpdateTotal();
                 }
                 else
